@@ -8,12 +8,7 @@ namespace Monocle
 {
     public class Scene;
 
-    public class Entity : List<Image>
-    {
-        public virtual void Added(Scene scene)
-        {
-        }
-    }
+    public class Entity : List<Image>;
 
     public record MTexture(int X, int Y, int Width, int Height)
     {
@@ -34,7 +29,6 @@ namespace Monocle
     {
         public static Dictionary<string, MTexture> Game = new()
         {
-            ["objects/mirror/frame"] = new(0, 0, 32, 48),
             ["objects/mirror/glassbg"] = new(0, 0, 40, 40)
         };
     }
@@ -69,9 +63,9 @@ namespace Celeste
     {
         private Image bg, frame;
 
-        public override void Added(Scene scene)
+        public virtual void Added(Scene scene)
         {
-            Add(frame = new(GFX.Game["objects/mirror/frame"]));
+            Add(frame = new(new(0, 0, 32, 48)));
             Add(bg = new(GFX.Game["objects/mirror/glassbg"]));
         }
     }
@@ -93,8 +87,8 @@ namespace Celeste.Mod
             {
                 GFX.Game[data["path"] = args[0]] = new(0, 0, int.Parse(args[1]), int.Parse(args[2]));
             }
-            ResortMirrorReskinEntity mirror = new(data, Vector2.Zero);
-            mirror.Added(new Scene());
+            ResortMirror mirror = (ResortMirror)Activator.CreateInstance(typeof(Scene).Assembly.GetTypes().Single(type => type.GetCustomAttribute<Entities.CustomEntityAttribute>()?.Id == "ResortMirrorReskin/1"), data, Vector2.Zero);
+            mirror.Added(new());
             foreach (Image image in mirror)
             {
                 Console.WriteLine($"{image.Texture.X},{image.Texture.Y} {image.Texture.Width}x{image.Texture.Height} {image.Origin}");
@@ -106,5 +100,8 @@ namespace Celeste.Mod
 
 namespace Celeste.Mod.Entities
 {
-    public class CustomEntityAttribute(string id) : Attribute;
+    public class CustomEntityAttribute(string id) : Attribute
+    {
+        public string Id = id;
+    }
 }
