@@ -24,21 +24,21 @@ namespace Celeste.Mod.ResortMirrorReskin
         {
             base.Added(scene);
 
-            DynData<ResortMirror> ResortMirrorGetter = new DynData<ResortMirror>(this);
+            DynData<ResortMirror> mirrorData = new DynData<ResortMirror>(this);
 
             // Drop the stock background first, or both would draw.
-            Remove(ResortMirrorGetter["bg"] as Image);
+            Remove(mirrorData["bg"] as Image);
 
-            Image img = ResortMirrorGetter.Get<Image>("frame");
+            Image img = mirrorData.Get<Image>("frame");
             int width = (int)img.Width - 2;
             int height = (int)img.Height - 12;
 
             // Centred, bottom-aligned crop: texture width 40, crop width 30 gives x 5.
-            ResortMirrorGetter["bg"] = new Image(this.newGlassBG.GetSubtexture((this.newGlassBG.Width - width) / 2, this.newGlassBG.Height - height, width, height));
+            mirrorData["bg"] = new Image(this.newGlassBG.GetSubtexture((this.newGlassBG.Width - width) / 2, this.newGlassBG.Height - height, width, height));
 
-            Add(ResortMirrorGetter["bg"] as Image);
+            Add(mirrorData["bg"] as Image);
 
-            ResortMirrorGetter.Get<Image>("bg").JustifyOrigin(0.5f, 1f);
+            mirrorData.Get<Image>("bg").JustifyOrigin(0.5f, 1f);
         }
     }
 }
